@@ -14,13 +14,15 @@ namespace XL_Upload
     public interface IXL_Upload
     {
         string ExtractAttributes(string dwgFileName, string outputFileName);
+
+        string SSOAuthenticate(string ssoURL);
     }
 
     [Guid("5664A11C-4944-4484-8983-A396C768BB02"),
     ClassInterface(ClassInterfaceType.None),
     ProgId("XL_Upload.XL_Upload"),
     ComVisible(true)]
-    public class XL_Upload
+    public class XL_Upload : IXL_Upload
     {
 
             public string SSOAuthenticate(string ssoURL)

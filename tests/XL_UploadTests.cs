@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
 
@@ -21,6 +24,45 @@ namespace XL_Upload
                 + "<Block><LayoutName name=\"Layout1\" /><Insert name=\"GRID\" /></Block>"
                 + "</Attributes></Drawing>", XDocument.Load(output).Root.ToString(SaveOptions.DisableFormatting));
             File.Delete(output);
+        }
+
+        [Fact]
+        public void SSOAuthenticateReturnsEmptyWhenDialogIsClosed()
+        {
+            Timer timer = new Timer { Interval = 500 };
+            timer.Tick += (sender, e) =>
+            {
+                timer.Stop();
+                Application.OpenForms.OfType<frmAuthenticator>().Single().Close();
+            };
+            timer.Start();
+
+            Assert.Equal("", new XL_Upload().SSOAuthenticate("https://sso.example.test/token"));
+        }
+
+        [Fact]
+        public void NavigatedEndsDialogOnlyAtStartupUrl()
+        {
+            frmAuthenticator form = new frmAuthenticator { StartupUrl = "https://sso.example.test/token" };
+            object browser = typeof(frmAuthenticator).GetField("webTeamBinderSSO", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            MethodInfo onNavigated = typeof(WebBrowser).GetMethod("OnNavigated", BindingFlags.NonPublic | BindingFlags.Instance);
+            DialogResult afterRedirect = DialogResult.Abort;
+            Timer timer = new Timer { Interval = 500 };
+            timer.Tick += (sender, e) =>
+            {
+                timer.Stop();
+                onNavigated.Invoke(browser, new object[] { new WebBrowserNavigatedEventArgs(new Uri("https://sso.example.test/login")) });
+                afterRedirect = form.DialogResult;
+                onNavigated.Invoke(browser, new object[] { new WebBrowserNavigatedEventArgs(new Uri(form.StartupUrl)) });
+                if (form.DialogResult != DialogResult.OK)
+                {
+                    form.Close();
+                }
+            };
+            timer.Start();
+
+            Assert.Equal(DialogResult.OK, form.ShowDialog());
+            Assert.Equal(DialogResult.None, afterRedirect);
         }
     }
 }
