@@ -97,13 +97,9 @@ namespace WW.Cad.IO
                     }
                     else
                     {
-                        insert = type == "INSERT" ? new DxfInsert() : null;
+                        insert = type == "INSERT" ? new DxfInsert { Block = { Name = Group(groups, "2") } } : null;
                         DxfEntity entity = insert ?? new DxfEntity();
                         entity.AcClass = Group(groups, "100");
-                        if (insert != null)
-                        {
-                            insert.Block.Name = Group(groups, "2");
-                        }
 
                         string layoutName = Group(groups, "410") ?? "Model";
                         DxfLayout layout = model.Layouts.Find(l => l.Name == layoutName);
