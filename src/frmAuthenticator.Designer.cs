@@ -39,7 +39,7 @@ namespace XL_Upload
             this.webTeamBinderSSO.Name = "webTeamBinderSSO";
             this.webTeamBinderSSO.Size = new System.Drawing.Size(720, 571);
             this.webTeamBinderSSO.TabIndex = 1;
-            this.webTeamBinderSSO.Navigated += new System.Windows.Forms.WebBrowserNavigatedEventHandler(this.webTeamBinderSSO_Navigated);
+            this.webTeamBinderSSO.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webTeamBinderSSO_DocumentCompleted);
             // 
             // frmAuthenticator
             // 

@@ -14,11 +14,11 @@ namespace XL_Upload
             InitializeComponent();
         }
 
-        private void webTeamBinderSSO_Navigated(object sender, WebBrowserNavigatedEventArgs e)
+        private void webTeamBinderSSO_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            // Redirects through sign-in also land here; only an exact, case-sensitive match with
-            // StartupUrl ends the dialog.
-            if(e.Url.ToString() == StartupUrl)
+            // Redirects through sign-in also complete here; only StartupUrl's page, once loaded, ends the
+            // dialog. It is compared as a Uri, so the host's case and a bare host's "/" don't matter.
+            if(e.Url.Equals(StartupUrl))
             {
                 ADFSToken = webTeamBinderSSO.DocumentText;
                 DialogResult = DialogResult.OK;

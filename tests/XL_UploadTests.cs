@@ -41,19 +41,24 @@ namespace XL_Upload
         }
 
         [Fact]
-        public void NavigatedEndsDialogOnlyAtStartupUrl()
+        public void DocumentCompletedEndsDialogOnlyAtStartupUrl()
         {
-            frmAuthenticator form = new frmAuthenticator { StartupUrl = "https://sso.example.test/token" };
+            frmAuthenticator form = new frmAuthenticator { StartupUrl = "https://SSO.example.test/token" };
             object browser = typeof(frmAuthenticator).GetField("webTeamBinderSSO", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             MethodInfo onNavigated = typeof(WebBrowser).GetMethod("OnNavigated", BindingFlags.NonPublic | BindingFlags.Instance);
-            DialogResult afterRedirect = DialogResult.Abort;
+            MethodInfo onDocumentCompleted = typeof(WebBrowser).GetMethod("OnDocumentCompleted", BindingFlags.NonPublic | BindingFlags.Instance);
+            DialogResult afterNavigated = DialogResult.Abort, afterRedirect = DialogResult.Abort;
             Timer timer = new Timer { Interval = 500 };
             timer.Tick += (sender, e) =>
             {
                 timer.Stop();
-                onNavigated.Invoke(browser, new object[] { new WebBrowserNavigatedEventArgs(new Uri("https://sso.example.test/login")) });
-                afterRedirect = form.DialogResult;
+                // Navigated comes while the page is still loading, so it must not end the dialog.
                 onNavigated.Invoke(browser, new object[] { new WebBrowserNavigatedEventArgs(new Uri(form.StartupUrl)) });
+                afterNavigated = form.DialogResult;
+                onDocumentCompleted.Invoke(browser, new object[] { new WebBrowserDocumentCompletedEventArgs(new Uri("https://sso.example.test/login")) });
+                afterRedirect = form.DialogResult;
+                // The browser reports the url with a lower-case host.
+                onDocumentCompleted.Invoke(browser, new object[] { new WebBrowserDocumentCompletedEventArgs(new Uri(form.StartupUrl)) });
                 if (form.DialogResult != DialogResult.OK)
                 {
                     form.Close();
@@ -62,6 +67,7 @@ namespace XL_Upload
             timer.Start();
 
             Assert.Equal(DialogResult.OK, form.ShowDialog());
+            Assert.Equal(DialogResult.None, afterNavigated);
             Assert.Equal(DialogResult.None, afterRedirect);
         }
     }
