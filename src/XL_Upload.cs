@@ -27,18 +27,20 @@ namespace XL_Upload
 
             public string SSOAuthenticate(string ssoURL)
             {
-                frmAuthenticator authForm = new frmAuthenticator();
-                authForm.StartupUrl = ssoURL;
-                authForm.ShowDialog();
-
-                // A cancelled dialog returns an empty string instead of a token, so callers should
-                // treat an empty result as "not signed in".
-                if (authForm.DialogResult == DialogResult.Cancel)
+                using (frmAuthenticator authForm = new frmAuthenticator())
                 {
-                    return "";
-                }
+                    authForm.StartupUrl = ssoURL;
+                    authForm.ShowDialog();
 
-                return authForm.ADFSToken;
+                    // A cancelled dialog returns an empty string instead of a token, so callers should
+                    // treat an empty result as "not signed in".
+                    if (authForm.DialogResult == DialogResult.Cancel)
+                    {
+                        return "";
+                    }
+
+                    return authForm.ADFSToken;
+                }
             }
 
 
