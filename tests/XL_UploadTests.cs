@@ -16,7 +16,8 @@ namespace XL_Upload
             string drawing = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "drawing.dxf");
             string output = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
 
-            Assert.Equal(output, new XL_Upload().ExtractAttributes(drawing, output));
+            IXL_Upload upload = new XL_Upload();
+            Assert.Equal(output, upload.ExtractAttributes(drawing, output));
             Assert.Equal("<Drawing><Attributes>"
                 + "<Block><LayoutName name=\"Model\" /><Insert name=\"TITLE\">"
                 + "<Attribute><AttributeTag>DWGNO</AttributeTag><AttributeValue>A-101</AttributeValue></Attribute>"
