@@ -68,6 +68,9 @@ namespace XL_Upload
             timer.Start();
 
             Assert.Equal(DialogResult.OK, form.ShowDialog());
+            // Mono's browsers share one engine flag that any browser's Dispose clears; disposing this one now keeps
+            // its finalizer from clearing it under the next test's browser, whose Navigate would then throw.
+            form.Dispose();
             Assert.Equal(DialogResult.None, afterNavigated);
             Assert.Equal(DialogResult.None, afterRedirect);
         }
